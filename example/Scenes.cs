@@ -100,7 +100,86 @@ public static class Scenes
 		Make("MenuManager").AddComponent<MenuManager>();
 	}
 
+	static GameObject Box(GameObject g, float width, float height, bool trigger)
+	{
+		var box = g.AddComponent<BoxCollider2D>();
+		box.size = new Vector2(width, height);
+		box.isTrigger = trigger;
+		return g;
+	}
+
+	/// <summary>
+	/// Kept inactive, so only its copies run.
+	/// </summary>
+	static GameObject Prefab(string name)
+	{
+		var g = Make(name);
+		g.SetActive(false);
+		return g;
+	}
+
+	/// <summary>
+	/// A crossroads on a camera of orthographic size 5: a road across and a road up, a lane each way.
+	/// Each lane: x, y and turn of its spawn point at the screen's edge, then its Score trigger past the crossing.
+	/// </summary>
+	static readonly float[,] Lanes = { { -7, -0.5f, -90, 3, -0.5f }, { 7, 0.5f, 90, -3, 0.5f }, { 0.5f, -4.5f, 0, 0.5f, 2.5f }, { -0.5f, 4.5f, 180, -0.5f, -2.5f } };
+
 	static void GameScene(bool mobile)
 	{
+		MainCamera();
+		var car = Box(Prefab("Car"), 0.8f, 1.6f, false);
+		car.tag = "Player";
+		car.AddComponent<AudioSource>();
+		var carController = car.AddComponent<CarController>();
+		carController.carSpeed = 2;
+		carController.honkSounds = new[] { new AudioClip { name = "Honk" } };
+		carController.scoreDisplayInCollision = Prefab("Score10");
+		carController.scoreDisplayInCollision2 = Prefab("Score20");
+		foreach (var popup in new[] { carController.scoreDisplayInCollision, carController.scoreDisplayInCollision2 })
+		{
+			popup.AddComponent<Renderer>();
+			popup.AddComponent<ScoreMover>();
+		}
+		Make("Crash", car.transform).AddComponent<Renderer>();
+		if (mobile) Box(Make("Touch", car.transform), 1.2f, 2, true).layer = 8;
+		else car.layer = 8;
+
+		var game = Make("GameController");
+		var controller = game.AddComponent<GameController>();
+		controller.gameMusic = game.AddComponent<AudioSource>();
+		controller.newCar = new[] { car };
+		controller.reSpawnPositions = new Transform[4];
+		controller.busyTriggers = new RepawnBusy[4];
+		for (int i = 0; i < 4; i++)
+		{
+			var spawn = Box(Make("Spawn", null, Lanes[i, 0], Lanes[i, 1]), 1, 2, true);
+			var score = Box(Make("Score", null, Lanes[i, 3], Lanes[i, 4]), 1, 0.2f, true);
+			spawn.transform.localRotation = score.transform.localRotation = Quaternion.Euler(0, 0, Lanes[i, 2]);
+			controller.reSpawnPositions[i] = spawn.transform;
+			controller.busyTriggers[i] = spawn.AddComponent<RepawnBusy>();
+		}
+		foreach (var edge in new[] { new Vector3(9, 0, 1), new Vector3(-9, 0, 1), new Vector3(0, 6.5f), new Vector3(0, -6.5f) })
+			Box(Make("DestroyCollider", null, edge.x, edge.y), edge.z == 1 ? 1 : 20, edge.z == 1 ? 10 : 1, false).tag = "DestroyColliders";
+		if (mobile) game.AddComponent<MobileInput>();
+		else game.AddComponent<KeyboardInput>();
+
+		Make("UIManager").AddComponent<UIManager>();
+		var ui = Make("GameUIManager").AddComponent<GameUIManager>();
+		ui.displayScore = Label("Points", Panel<C_HUDGame>("Game").transform, "0");
+		var board = Panel<C_HUDScoreBoard>("ScoreBoard", false, 800).transform;
+		ui.animateScore = Label("Count", board, "0");
+		ui.bestScore = Label("Best", board, "0");
+		ui.bonusBestSprite = Make("NewBest", board);
+		ui.skipButton = Make("Skip", board);
+		Panel<C_HUDRestart>("Restart", true, -800);
+		Panel<C_HUDPauseMenu>("PauseMenu", false);
+		Panel<C_HUDDeathScreen>("DeathScreen");
+		Panel<C_HUDShowBestStreak>("ShowBestStreak").gameObject.AddComponent<Animation>();
+		Label("Text", Panel<C_HUDMessages>("Messages").transform, "");
+		var level = Panel<C_HUDShowLevel>("ShowLevel");
+		level.childGameLevelDigits = Label("Digits", level.transform, "1");
+		var viewport = Make("UICamera").AddComponent<UIViewport>();
+		viewport.topLeft = Make("TopLeft", null, -3.75f, 2.5f).transform;
+		viewport.bottomRight = Make("BottomRight", null, 3.75f, -2.5f).transform;
 	}
 }
