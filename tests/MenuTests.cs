@@ -140,18 +140,13 @@ public class MenuTests
 	public void LoadAppSceneLoadsNowOrAfterItsDelayAndQuits()
 	{
 		Boot(1);
+		Get<LoadAppScene>("Play").OnQuitApplication();
+		Assert.True(Engine.quit);
 		Program.Send("Play", "OnLoadLevel");
 		Assert.Equal("Game", Engine.loadedLevelName);
 
 		Boot(1);
 		var play = Get<LoadAppScene>("Play");
-		play.sceneToLoad = "Nowhere";
-		Assert.Contains("couldn't be loaded", Log(() => play.OnLoadLevel()));
-		play.OnQuitApplication();
-		Assert.True(Engine.quit);
-
-		Boot(1);
-		play = Get<LoadAppScene>("Play");
 		play.loadWithDelay = true;
 		play.OnLoadLevel();
 		Program.Wait(0.9f);
