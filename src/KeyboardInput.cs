@@ -25,8 +25,8 @@ public class KeyboardInput : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)) {
 		
 			ray = cam.ScreenPointToRay(Input.mousePosition);
-			// Only layer 8 is hit, with a ray cast straight up from the clicked point.
-			hit = Physics2D.Raycast (ray.origin, Vector3.up, 1000f, 1<<8); 
+			// Only layer 8 is hit, at the clicked point itself.
+			hit = Physics2D.Raycast (ray.origin, Vector2.zero, 1000f, 1<<8); 
 			
 			if(hit.collider != null) {
 				// Drag is measured from where the press landed on a car. A miss resets the origin
@@ -44,7 +44,7 @@ public class KeyboardInput : MonoBehaviour {
 			deltaMouse = Vector3.Distance(screenTarget, Input.mousePosition);
 
 			ray = cam.ScreenPointToRay(Input.mousePosition);
-			hit = Physics2D.Raycast (ray.origin, Vector3.up, 1000f, 1<<8); 
+			hit = Physics2D.Raycast (ray.origin, Vector2.zero, 1000f, 1<<8); 
 			
 			// A drag of more than 10 pixels over a car boosts it on every held frame.
 			if(hit.collider != null && deltaMouse > 10f) {
@@ -60,7 +60,7 @@ public class KeyboardInput : MonoBehaviour {
 		if(Input.GetMouseButtonUp(0)) {
 			
 			ray = cam.ScreenPointToRay(Input.mousePosition);
-			hit = Physics2D.Raycast (ray.origin, Vector3.up, 1000f, 1<<8); 
+			hit = Physics2D.Raycast (ray.origin, Vector2.zero, 1000f, 1<<8); 
 
 			// Only a release with exactly zero drag measured while held counts as a tap.
 			if(hit.collider != null && deltaMouse == 0.0f) {

@@ -24,12 +24,12 @@ public class MobileInput : MonoBehaviour {
 		if(gController.stopGame)
 			return;
 
-		for(int i = 0; i < Input.touchCount; i++) {
+		if(Input.touchCount > 0) {
 			foreach (Touch touch in Input.touches) {
 				
 				ray = cam.ScreenPointToRay (touch.position);
-				// This ray points down, unlike the mouse path, but is still limited to layer 8.
-				hit = Physics2D.Raycast (ray.origin, -Vector2.up, 1000f, 1<<8);
+				// Like the mouse path, only layer 8 at the touched point itself is hit.
+				hit = Physics2D.Raycast (ray.origin, Vector2.zero, 1000f, 1<<8);
 				
 				if(hit.collider != null) {
 					// Drag is the touch's distance from the hit car's screen position, not from

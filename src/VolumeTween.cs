@@ -14,7 +14,7 @@ public class VolumeTween : MonoBehaviour
 
 	public bool IsVolume
 	{
-		get{return _tv.value>0;}
+		get{return Volume>0;}
 	}
 
 	public float Volume
@@ -57,9 +57,9 @@ public class VolumeTween : MonoBehaviour
 	
 	public void FadeAudioToVolume(float targetVolume, float time = TRANSITION_SPEED)
 	{
+		StopIfRunning();
 		_audioSource.enabled = true;
 		_audioSource.Play();
-		StopIfRunning();
 		_tv = UITweener.Begin<TweenVolume>(gameObject,time);
 		_tv.from = Volume;
 		_tv.to = targetVolume;
@@ -115,12 +115,13 @@ public class VolumeTween : MonoBehaviour
     }
 
     /// <summary>
-    /// The volume is forced to 0 first, so with FadeAudioIn's rule the fade target is also 0.
+    /// The volume is forced to 0 first, then fades to FadeAudioIn's target for the volume it had.
     /// </summary>
     public void FadeAudioOutIn()
     {
+        float targetVolume = Volume>0?1:0;
         SetVolume(0f);
-        FadeAudioIn(TRANSITION_SPEED);
+        FadeAudioToVolume(targetVolume);
     }
 
     public void EnableAudio()

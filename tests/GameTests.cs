@@ -71,6 +71,9 @@ public class GameTests
 		Quiet();
 		var car = Car(-5, -0.5f, -90);
 		var at = Screen(car);
+		Program.Pointer(false, at.x, at.y - 100, at.x, at.y - 100);
+		Assert.Equal(CarController.carStates.NORMALSPEED, car.currentState);
+		at = Screen(car);
 		Program.Pointer(false, at.x, at.y, at.x, at.y);
 		Assert.Equal(CarController.carStates.STOP, car.currentState);
 		Program.Pointer(false, at.x, at.y, at.x, at.y);
@@ -92,6 +95,9 @@ public class GameTests
 		Quiet(mobile: true);
 		var car = Car(-5, -0.5f, -90);
 		var at = Screen(car);
+		Program.Pointer(true, at.x, at.y + 100, at.x, at.y + 100);
+		Assert.Equal(CarController.carStates.NORMALSPEED, car.currentState);
+		at = Screen(car);
 		Program.Pointer(true, at.x, at.y, at.x, at.y);
 		Assert.Equal(CarController.carStates.STOP, car.currentState);
 		Program.Pointer(true, at.x, at.y, at.x, at.y);

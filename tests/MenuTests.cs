@@ -175,6 +175,7 @@ public class MenuTests
 		Boot(0);
 		var goal = A_CLIPGoal.I.VT;
 		var source = goal.GetComponent<AudioSource>();
+		Assert.True(goal.IsVolume);
 		AudioManager.I.FadeOutAudioWithTime(goal, 0.5f);
 		Program.Wait(0.3f);
 		Assert.InRange(source.volume, 0.1f, 0.9f);
@@ -193,6 +194,10 @@ public class MenuTests
 		Assert.True(source.enabled);
 
 		AudioManager.I.FadeInAudiosToVolume(0.4f, goal);
+		Assert.True(source.isPlaying);
+		goal.FadeAudioOutIn();
+		Program.Wait(0.2f);
+		Assert.Equal(1f, source.volume);
 		AudioManager.I.FadeOutAllAudios();
 		Program.Wait(0.2f);
 		Assert.All(Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>(), s => Assert.Equal(0f, s.volume));

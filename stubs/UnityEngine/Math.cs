@@ -10,9 +10,9 @@ namespace UnityEngine
 
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
+		public static Vector2 zero { get { return new Vector2(0, 0); } }
 		public static Vector2 up { get { return new Vector2(0, 1); } }
 
-		public static Vector2 operator -(Vector2 v) { return new Vector2(-v.x, -v.y); }
 		public static float Distance(Vector2 a, Vector2 b) { return Vector3.Distance(a, b); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
