@@ -114,7 +114,7 @@ public class CarController : MonoBehaviour {
 			incoming.transform.GetChild(0).renderer.enabled = true;
 			
 			UIManager.I.FadeInContainers(C_HUDScoreBoard.I.PT);
-			iTween.MoveTo(C_HUDScoreBoard.I.gameObject, iTween.Hash("islocal", true, "position", new Vector3(0,0,0), "time", 0.5f, "delay", 0.0f, "easetype", iTween.EaseType.spring));
+			iTween.MoveTo(C_HUDScoreBoard.I.gameObject, iTween.Hash("islocal", true, "position", Vector3.zero, "time", 0.5f, "delay", 0.0f, "easetype", iTween.EaseType.spring));
 		
 			// This runs on this car, so destroying the car early would cut the sequence short.
 			StartCoroutine(FinalScoreCalculations());
@@ -153,7 +153,7 @@ public class CarController : MonoBehaviour {
 			GameUIManager.I.bestScore.text = GameUIManager.I.gameScore.ToString();
 		}
 		
-		iTween.MoveTo(C_HUDRestart.I.gameObject, iTween.Hash("islocal", true, "position", new Vector3(0,0,0), "time", 0.5f, "delay", 0.0f, "easetype", iTween.EaseType.spring));
+		iTween.MoveTo(C_HUDRestart.I.gameObject, iTween.Hash("islocal", true, "position", Vector3.zero, "time", 0.5f, "delay", 0.0f, "easetype", iTween.EaseType.spring));
 		
 		// Across rounds 1, 2 and 3 this requests an interstitial, then does nothing, then shows it
 		// and resets the counter.
