@@ -7,13 +7,13 @@ public class PlayerPrefsX
 	public static void SetBool(string name, bool booleanValue) 
 	{
         // Booleans are stored as the int 1 or 0.
-        PlayerPrefs.SetInt(name, booleanValue==true? 1 : 0);
+        PlayerPrefs.SetInt(name, booleanValue ? 1 : 0);
     }
 	 
 	public static bool GetBool(string name) 
 	{
         // Any stored value other than 1 reads as false, and so does a missing key.
-        return PlayerPrefs.GetInt(name) == 1 ? true : false;
+        return PlayerPrefs.GetInt(name) == 1;
     }
  
     public static bool GetBool(string name, bool defaultValue) 

@@ -65,7 +65,6 @@ public class PreLoader : MonoBehaviour
 		
 		while(true) 
 		{
-			sliderDuration = 0;
 			sliderDuration = Random.Range(62,124);
 			// t grows with elapsed time over a random duration of 62 to 123 seconds; for example,
 			// 31 seconds into 62 gives 0.5.

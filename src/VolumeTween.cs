@@ -63,7 +63,7 @@ public class VolumeTween : MonoBehaviour
 		_tv = UITweener.Begin<TweenVolume>(gameObject,time);
 		_tv.from = Volume;
 		_tv.to = targetVolume;
-		EventDelegate.Set(_tv.onFinished, new EventDelegate.Callback(CheckEnableAudio));
+		EventDelegate.Set(_tv.onFinished, CheckEnableAudio);
 	}
     /// <summary>
     /// The target is full volume only if the current volume is above zero; for example, 0.3 fades
@@ -77,7 +77,7 @@ public class VolumeTween : MonoBehaviour
 		_tv = UITweener.Begin<TweenVolume>(gameObject,time);
 		_tv.from = Volume;
 		_tv.to = Volume>0?1:0;
-		EventDelegate.Set(_tv.onFinished, new EventDelegate.Callback(CheckEnableAudio));
+		EventDelegate.Set(_tv.onFinished, CheckEnableAudio);
     }
 
     public void FadeAudioOut(float time = TRANSITION_SPEED)
@@ -88,7 +88,7 @@ public class VolumeTween : MonoBehaviour
 		_tv = UITweener.Begin<TweenVolume>(gameObject,time);
 		_tv.from = Volume;
 		_tv.to = 0;
-		EventDelegate.Set(_tv.onFinished, new EventDelegate.Callback(CheckEnableAudio));
+		EventDelegate.Set(_tv.onFinished, CheckEnableAudio);
     }
     public void FadeAudioOutWithTime(float time)
     {
@@ -98,7 +98,7 @@ public class VolumeTween : MonoBehaviour
 		_tv = UITweener.Begin<TweenVolume>(gameObject,time);
 		_tv.from = Volume;
 		_tv.to = 0;
-		EventDelegate.Set(_tv.onFinished, new EventDelegate.Callback(CheckEnableAudio));
+		EventDelegate.Set(_tv.onFinished, CheckEnableAudio);
     }
     /// <summary>
     /// Unlike FadeAudioIn, this always starts from 0 and rises to 1.
@@ -111,7 +111,7 @@ public class VolumeTween : MonoBehaviour
 		_tv = UITweener.Begin<TweenVolume>(gameObject,time);
 		_tv.from = 0;
 		_tv.to = 1;
-		EventDelegate.Set(_tv.onFinished, new EventDelegate.Callback(CheckEnableAudio));
+		EventDelegate.Set(_tv.onFinished, CheckEnableAudio);
     }
 
     /// <summary>
