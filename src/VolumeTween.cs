@@ -119,7 +119,7 @@ public class VolumeTween : MonoBehaviour
     /// </summary>
     public void FadeAudioOutIn()
     {
-        float targetVolume = Volume>0?1:0;
+        float targetVolume = IsVolume?1:0;
         SetVolume(0f);
         FadeAudioToVolume(targetVolume);
     }
